@@ -239,6 +239,11 @@ public class mqttTest : MonoBehaviour
     /// PlayerPrefs.
     /// </summary>
     public int is_Seldebex_Server=1;
+    /// <summary>
+    /// The broker addresses that is_Seldebex_Server chooses between, set in the scene.
+    /// </summary>
+    public string Seldebex_Server_Adr = "203.0.113.10";
+    public string Local_Server_Adr = "192.168.16.140";
     string Server_Adr = string.Empty;
 // Use this for initialization
     void Start()
@@ -246,7 +251,6 @@ public class mqttTest : MonoBehaviour
         // The server choice is persisted as an int under the key "Game_HiScore", with 1 selecting
         // the first address. Seldebex_But and Local_But write the same key.
         is_Seldebex_Server = PlayerPrefs.GetInt("Game_HiScore", 1);
-        is_Seldebex_Server = 0;
         start_test = false;
         LogObj.gameObject.SetActive(false);
 		
@@ -255,11 +259,11 @@ public class mqttTest : MonoBehaviour
 
         if (is_Seldebex_Server == 1)
         {
-            Server_Adr = "203.0.113.10";
+            Server_Adr = Seldebex_Server_Adr;
         }
         else
         {
-            Server_Adr = "192.168.16.140";
+            Server_Adr = Local_Server_Adr;
         }
         Debug.Log("which server=" + is_Seldebex_Server);
 
