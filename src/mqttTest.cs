@@ -371,10 +371,9 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D1_message = Encoding.UTF8.GetString(e.Message);
-        // D1_log is cleared on every message, so it only ever holds the entry for the latest
-        // message. Update appends it to the shared log only if it sees the flag before the next
-        // message overwrites it.
-        D1_log = string.Empty;
+        // D1_log is cleared only once Update has drawn the last message, so a loss entry that
+        // Update has not yet appended is kept and a later message in the same frame adds to it.
+        if (!D1_update_flg) D1_log = string.Empty;
         // The first message after a reset only seeds the sequence; there is no earlier character
         // to compare with, so it can never count as lost. D1_buffer holds the character code of
         // the last character, not its digit value.
@@ -417,7 +416,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived2(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D2_message = Encoding.UTF8.GetString(e.Message);
-        D2_log = string.Empty;
+        if (!D2_update_flg) D2_log = string.Empty;
         if (D2_counter == 0) D2_buffer = D2_message[D2_message.Length - 1];
         else
         {
@@ -446,7 +445,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived3(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D3_message = Encoding.UTF8.GetString(e.Message);
-        D3_log = string.Empty;
+        if (!D3_update_flg) D3_log = string.Empty;
         if (D3_counter == 0) D3_buffer = D3_message[D3_message.Length - 1];
         else
         {
@@ -475,7 +474,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived4(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D4_message = Encoding.UTF8.GetString(e.Message);
-        D4_log = string.Empty;
+        if (!D4_update_flg) D4_log = string.Empty;
         if (D4_counter == 0) D4_buffer = D4_message[D4_message.Length - 1];
         else
         {
@@ -504,7 +503,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived5(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D5_message = Encoding.UTF8.GetString(e.Message);
-        D5_log = string.Empty;
+        if (!D5_update_flg) D5_log = string.Empty;
         if (D5_counter == 0) D5_buffer = D5_message[D5_message.Length - 1];
         else
         {
@@ -533,7 +532,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived6(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D6_message = Encoding.UTF8.GetString(e.Message);
-        D6_log = string.Empty;
+        if (!D6_update_flg) D6_log = string.Empty;
         if (D6_counter == 0) D6_buffer = D6_message[D6_message.Length - 1];
         else
         {
@@ -562,7 +561,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived7(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D7_message = Encoding.UTF8.GetString(e.Message);
-        D7_log = string.Empty;
+        if (!D7_update_flg) D7_log = string.Empty;
         if (D7_counter == 0) D7_buffer = D7_message[D7_message.Length - 1];
         else
         {
@@ -591,7 +590,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived8(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D8_message = Encoding.UTF8.GetString(e.Message);
-        D8_log = string.Empty;
+        if (!D8_update_flg) D8_log = string.Empty;
         if (D8_counter == 0) D8_buffer = D8_message[D8_message.Length - 1];
         else
         {
@@ -620,7 +619,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceived9(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         D9_message = Encoding.UTF8.GetString(e.Message);
-        D9_log = string.Empty;
+        if (!D9_update_flg) D9_log = string.Empty;
         if (D9_counter == 0) D9_buffer = D9_message[D9_message.Length - 1];
         else
         {
@@ -649,7 +648,7 @@ public class mqttTest : MonoBehaviour
     void client_MqttMsgPublishReceivedA(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
     {
         DA_message = Encoding.UTF8.GetString(e.Message);
-        DA_log = string.Empty;
+        if (!DA_update_flg) DA_log = string.Empty;
         if (DA_counter == 0) DA_buffer = DA_message[DA_message.Length - 1];
         else
         {
@@ -1211,15 +1210,15 @@ public class mqttTest : MonoBehaviour
         {
             // Input of any length other than six clears the slot to all zeros. The zeros are then
             // saved, so the slot stays empty after a restart.
-            Clear_ID_Pro(1);
-            Status1.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(1);
             Invoke("D1_Register", 1f);
         }
         // Saving happens in both branches, so the stored ID always matches what is on screen after
         // the edit.
         Save_ID_Pro(1);
         Redraw_Input();
+        if (tempstring.Length != 6) Status1.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void ID2_EndEditBut()
@@ -1236,13 +1235,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(2);
-            Status2.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(2);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(2);
         Redraw_Input();
+        if (tempstring.Length != 6) Status2.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void ID3_EndEditBut()
@@ -1259,13 +1258,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(3);
-            Status3.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(3);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(3);
         Redraw_Input();
+        if (tempstring.Length != 6) Status3.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void ID4_EndEditBut()
@@ -1282,13 +1281,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(4);
-            Status4.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(4);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(4);
         Redraw_Input();
+        if (tempstring.Length != 6) Status4.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void ID5_EndEditBut()
@@ -1305,13 +1304,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(5);
-            Status5.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(5);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(5);
         Redraw_Input();
+        if (tempstring.Length != 6) Status5.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void ID6_EndEditBut()
@@ -1328,13 +1327,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(6);
-            Status6.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(6);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(6);
         Redraw_Input();
+        if (tempstring.Length != 6) Status6.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void ID7_EndEditBut()
@@ -1351,13 +1350,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(7);
-            Status7.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(7);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(7);
         Redraw_Input();
+        if (tempstring.Length != 6) Status7.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void ID8_EndEditBut()
@@ -1374,13 +1373,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(8);
-            Status8.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(8);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(8);
         Redraw_Input();
+        if (tempstring.Length != 6) Status8.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void ID9_EndEditBut()
@@ -1397,13 +1396,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(9);
-            Status9.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(9);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(9);
         Redraw_Input();
+        if (tempstring.Length != 6) Status9.GetComponent<Text>().text = "ID must 6 characters";
 
     }
     public void IDA_EndEditBut()
@@ -1420,13 +1419,13 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            Clear_ID_Pro(10);
-            StatusA.GetComponent<Text>().text = "ID must 6 characters";
             D1_UnRegister();
+            Clear_ID_Pro(10);
             Invoke("D1_Register", 1f);
         }
         Save_ID_Pro(10);
         Redraw_Input();
+        if (tempstring.Length != 6) StatusA.GetComponent<Text>().text = "ID must 6 characters";
     }
     /// <summary>
     /// Rebuilds the six-digit uppercase hex ID for a slot from its stored digits. For example,

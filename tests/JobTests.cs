@@ -223,5 +223,11 @@ public class JobTests : IDisposable
         Publish("esp32_3F0001/Odemo", Packet(2));
         Send(test, "esp8266_3F0002/Odemo", "esp8266 demo packet 2", test.Log1);
         Assert.Equal("Total:2 Lost:0", Text_Of(test.Status1));
+
+        Program.Type_Line(test, "ID1_Input abcde");
+        Run_Frames(test, () => false, 1200);
+        Publish("esp8266_3F0002/Odemo", "esp8266 demo packet 3");
+        Run_Frames(test, () => false, 500);
+        Assert.Equal("RX:", Text_Of(test.Log1));
     }
 }
