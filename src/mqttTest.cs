@@ -1068,7 +1068,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(1);
+            temp.text = Get_ID_String(1);
         }
         Log1.GetComponent<Text>().text = "RX:";
         Status1.GetComponent<Text>().text = "Total:";
@@ -1080,7 +1080,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(2);
+            temp.text = Get_ID_String(2);
         }
         Log2.GetComponent<Text>().text = "RX:";
         Status2.GetComponent<Text>().text = "Total:";
@@ -1092,7 +1092,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(3);
+            temp.text = Get_ID_String(3);
         }
         Log3.GetComponent<Text>().text = "RX:";
         Status3.GetComponent<Text>().text = "Total:";
@@ -1104,7 +1104,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(4);
+            temp.text = Get_ID_String(4);
         }
         Log4.GetComponent<Text>().text = "RX:";
         Status4.GetComponent<Text>().text = "Total:";
@@ -1116,7 +1116,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(5);
+            temp.text = Get_ID_String(5);
         }
         Log5.GetComponent<Text>().text = "RX:";
         Status5.GetComponent<Text>().text = "Total:";
@@ -1128,7 +1128,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(6);
+            temp.text = Get_ID_String(6);
         }
         Log6.GetComponent<Text>().text = "RX:";
         Status6.GetComponent<Text>().text = "Total:";
@@ -1140,7 +1140,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(7);
+            temp.text = Get_ID_String(7);
         }
         Log7.GetComponent<Text>().text = "RX:";
         Status7.GetComponent<Text>().text = "Total:";
@@ -1152,7 +1152,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(8);
+            temp.text = Get_ID_String(8);
         }
         Log8.GetComponent<Text>().text = "RX:";
         Status8.GetComponent<Text>().text = "Total:";
@@ -1164,7 +1164,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(9);
+            temp.text = Get_ID_String(9);
         }
         Log9.GetComponent<Text>().text = "RX:";
         Status9.GetComponent<Text>().text = "Total:";
@@ -1176,7 +1176,7 @@ public class mqttTest : MonoBehaviour
         }
         else
         {
-            temp.text = string.Empty + Get_ID_String(10);
+            temp.text = Get_ID_String(10);
         }
         LogA.GetComponent<Text>().text = "RX:";
         StatusA.GetComponent<Text>().text = "Total:";
